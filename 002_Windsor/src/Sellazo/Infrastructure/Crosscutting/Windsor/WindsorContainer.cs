@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using Sellazo.Infrastructure.Crosscutting.IoC;
+
+namespace Sellazo.Infrastructure.Crosscutting.Windsor
+{
+    public class WindsorContainer : IContainer
+    {
+        public readonly IWindsorContainer container;
+
+        public WindsorContainer()
+        {
+            this.container = new global::Castle.Windsor.WindsorContainer();
+        }
+
+        public object Resolve(Type targetType)
+        {
+            if (this.container.Kernel.HasComponent(targetType))
+            {
+                return this.container.Resolve(targetType);
+            }
+
+            return null;
+        }
+
+        public System.Collections.Generic.IList<object> ResolveAll(Type serviceType)
+        {
+            if (this.container.Kernel.HasComponent(serviceType))
+            {
+                return new System.Collections.Generic.List<object>(this.container.ResolveAll(serviceType).Cast<object>());
+            }
+
+            return null;
+        }
+
+        public T Resolve<T>()
+        {
+            return this.container.Resolve<T>();
+        }
+
+        public void Register(System.Type interfaceType, System.Type implementationType)
+        {
+            this.container.Register(Component.For(interfaceType).ImplementedBy(implementationType).LifeStyle.PerWebRequest);
+        }
+
+        public void RegisterAllFromAssemblies(string assemblyName)
+        {
+            this.container.Register(AllTypes.FromAssemblyNamed(assemblyName).Pick().WithService.FirstInterface().LifestyleTransient());
+        }
+
+        public void RegisterSingleton(System.Type interfaceType, System.Type implementationType)
+        {
+            this.container.Register(Component.For(interfaceType).ImplementedBy(implementationType).LifeStyle.Singleton);
+        }
+    }
+}
