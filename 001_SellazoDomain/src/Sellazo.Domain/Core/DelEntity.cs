@@ -1,0 +1,6 @@
+namespace Sellazo.Domain.Core
+{
+    public class DelEntity : Entity
+    {
+    }
+}

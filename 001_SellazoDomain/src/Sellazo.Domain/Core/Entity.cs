@@ -1,0 +1,7 @@
+namespace Sellazo.Domain.Core
+{
+    public class Entity : IEntityWithTypedId<int>
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sellazo.Domain.Core
+{
+    public interface IEntityWithTypedId<TId>
+    {
+        TId Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sellazo.Domain.Core
+{
+    public interface IUnitOfWork
+    {
+        void Commit();
+    }
+}

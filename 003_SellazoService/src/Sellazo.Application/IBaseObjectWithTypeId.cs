@@ -1,0 +1,7 @@
+namespace Sellazo.Application
+{
+    public interface IBaseObjectWithTypeId<TId>
+    {
+        TId Id { get; set; }
+    }
+}
