@@ -20,7 +20,7 @@ namespace Sellazo.Service
         public IList<PersonDTO> GetNameLike(string name)
         {
 
-            return Repository.AllMatching(Sellazo.Domain.Specifications.PersonSpecifications.NameFullText(name)).ProjectedAsCollection<PersonDTO, int>();
+            return Repository.AllMatching(PersonSpecifications.NameFullText(name)).ProjectedAsCollection<PersonDTO, int>();
         }
 
     }

@@ -66,21 +66,18 @@ namespace Sellazo.Service
         protected Expression Translate(Expression expression)
         {
             var visitor = TypeAdapterFactory.CreateTranslatingExpressionVisitor<TDTOEntity, TEntity>();
-            var result = visitor.Translate(expression);
-            return result;
+            return visitor.Translate(expression);
         }
 
         protected Expression<T> Translate<T>(Expression expression)
         {
-            var result = Translate(expression);
-            return (Expression<T>)result;
+            return (Expression<T>)Translate(expression);
         }
 
         protected Expression<T> TranslateInclude<T>(Expression expression)
         {
             var visitor = TypeAdapterFactory.CreateTranslatingExpressionVisitor<TDTOEntity, TEntity>();
-            var result = visitor.Translate(expression);
-            return (Expression<T>)result;
+            return (Expression<T>)visitor.Translate(expression);
         }
-}
+    }
 }

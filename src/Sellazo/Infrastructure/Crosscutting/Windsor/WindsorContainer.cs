@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
@@ -25,11 +26,11 @@ namespace Sellazo.Infrastructure.Crosscutting.Windsor
             return null;
         }
 
-        public System.Collections.Generic.IList<object> ResolveAll(Type serviceType)
+        public IList<object> ResolveAll(Type serviceType)
         {
             if (this.container.Kernel.HasComponent(serviceType))
             {
-                return new System.Collections.Generic.List<object>(this.container.ResolveAll(serviceType).Cast<object>());
+                return new List<object>(this.container.ResolveAll(serviceType).Cast<object>());
             }
 
             return null;
@@ -40,7 +41,7 @@ namespace Sellazo.Infrastructure.Crosscutting.Windsor
             return this.container.Resolve<T>();
         }
 
-        public void Register(System.Type interfaceType, System.Type implementationType)
+        public void Register(Type interfaceType, Type implementationType)
         {
             this.container.Register(Component.For(interfaceType).ImplementedBy(implementationType).LifeStyle.PerWebRequest);
         }
@@ -50,7 +51,7 @@ namespace Sellazo.Infrastructure.Crosscutting.Windsor
             this.container.Register(AllTypes.FromAssemblyNamed(assemblyName).Pick().WithService.FirstInterface().LifestyleTransient());
         }
 
-        public void RegisterSingleton(System.Type interfaceType, System.Type implementationType)
+        public void RegisterSingleton(Type interfaceType, Type implementationType)
         {
             this.container.Register(Component.For(interfaceType).ImplementedBy(implementationType).LifeStyle.Singleton);
         }
